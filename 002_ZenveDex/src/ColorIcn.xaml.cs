@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 
 namespace ZenveDex
 {
@@ -11,6 +12,12 @@ namespace ZenveDex
         public ColorIcn()
         {
             InitializeComponent();
+        }
+
+        public ColorIcn(double scl)
+        {
+            InitializeComponent();
+            RenderTransform = new ScaleTransform(scl, scl);
         }
     }
 }

@@ -8,6 +8,9 @@ namespace ZenveDex
     /// </summary>
     public partial class OpenOrCloseMenu : UserControl
     {
+        /// <summary>
+        /// Only loads its markup; the class itself holds no logic.
+        /// </summary>
         public OpenOrCloseMenu()
         {
             InitializeComponent();
