@@ -51,6 +51,10 @@ namespace ZenveDex
             {
             }
         }
+        protected override AutomationPeer OnCreateAutomationPeer()
+        {
+            return new AboutFrameAutomationPeer(this);
+        }
         private void LoadOnSite(Object sender, EventArgs e)
         {
             // Both links open the same address in the default browser through the shell.
