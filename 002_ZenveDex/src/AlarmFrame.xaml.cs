@@ -521,6 +521,10 @@ namespace ZenveDex {
         private void KeyMeOnIndicators(object sender, KeyEventArgs e) {
             // Keys D0 to D9 map to 0 to 9; any other key gives a number outside that range.
             num = e.Key - Key.D0;
+            // While a digit is awaited, other keys are ignored and the same position waits.
+            if (b < 4 && (num < 0 || num > 9)) {
+                return;
+            }
             if (b == 0) {
                 // Hour tens may be 0, 1 or 2. Other keys leave b unchanged, so the same position
                 // waits for another key.
@@ -573,8 +577,7 @@ namespace ZenveDex {
             }
             else if (b == 3) {
                 i4.Focus();
-                // Minute units take any number unchecked, including the value from a non-digit
-                // key.
+                // Minute units take any digit, 0 to 9.
                 i4.gsb = num;
                 b++;
             }
