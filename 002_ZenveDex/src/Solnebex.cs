@@ -226,7 +226,7 @@ namespace ZenveDex
             WindowState = WindowState.Normal;
             //Создаем два системных таймера
             systimer = new DispatcherTimer();
-            // One-second tick; the alarm check below depends on seeing second 0.
+            // One-second tick; the alarm check below fires on the first tick in the alarm minute.
             systimer.Interval = new TimeSpan(0, 0, 1);
             systimer.Tick += new EventHandler(SysTimerOnTick);
             systimer.Start();
@@ -709,10 +709,11 @@ namespace ZenveDex
             }
             if (isAlarm)
             {
+                // pt is the previous tick, so the alarm fires once, on the first tick in its minute,
+                // whichever second that tick lands on.
+                DateTime pt = dt;
                 dt = DateTime.Now;
-                // Matching only second 0 fires the alarm once per minute match; a tick that lands
-                // on another second that minute misses it.
-                if (dt.Hour == alarmHor && dt.Minute == alarmMin && dt.Second == 0)
+                if (dt.Hour == alarmHor && dt.Minute == alarmMin && (pt.Hour != alarmHor || pt.Minute != alarmMin))
                 {
                     isPlayer = true;
                     // A new player is created each time; the earlier one is referenced only while
