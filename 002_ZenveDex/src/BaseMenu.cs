@@ -210,8 +210,8 @@ namespace ZenveDex
             writer.WriteElementString("Hor",alarmHour.ToString());
             writer.WriteElementString("Min", alarmMinute.ToString());
             writer.WriteElementString("Vol",alarmVol.ToString());
-            // Requires a chosen sound; with no path selected, strP is null and ToString throws.
-            writer.WriteElementString("Pth", strP.ToString());
+            // With no sound chosen, strP is null and Pth is written empty.
+            writer.WriteElementString("Pth", Convert.ToString(strP));
             writer.WriteEndElement();
             writer.WriteEndDocument();
             writer.Flush();
