@@ -27,11 +27,11 @@ namespace ZenveDex
         }
 
         /// <summary>
-        /// Reported to accessibility clients as a scroll bar, not as a custom control.
+        /// Reported to accessibility clients as a custom control.
         /// </summary>
         protected override AutomationControlType GetAutomationControlTypeCore()
         {
-            return AutomationControlType.ScrollBar;
+            return AutomationControlType.Custom;
         }
 
         protected override string GetClassNameCore()
