@@ -415,7 +415,7 @@ namespace ZenveDex {
 
             DirectionVol(isUpDown);
             // Remembered so the next change can be compared against it for direction; it starts at
-            // 0.
+            // the loaded volume, or 0.
             dbl = val.Value;
         }
 
@@ -666,6 +666,8 @@ namespace ZenveDex {
                     // 5 becomes 0.5. Setting the slider here raises ValueChanged once handlers
                     // exist, which also updates the label, volume and rays.
                     val.Value = vo / 10.0;
+                    // The next slider move is measured against the loaded volume.
+                    dbl = val.Value;
                     // Shows the stored tenth exactly, without the rounding ValOnChange applies.
                     lbvol.Content = val.Value;
                     mp.Volume = val.Value;
