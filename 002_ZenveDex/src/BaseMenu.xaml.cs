@@ -153,8 +153,8 @@ namespace ZenveDex
 
         void ColoredLOnCloseButton(object sender, EventArgs e)
         {
-            // The leave handler puts back the stroke but leaves the gradient stop at its hover
-            // colour.
+            // The leave handler puts back the stroke and the gradient stop's colour.
+            closebr.GradientStops[0].Color = Colors.Transparent;
             SolidColorBrush clrCrs = new SolidColorBrush(Color.FromArgb(255, 58, 58, 91));
             this.closeClrPth.StrokeThickness = 1.41;
             this.closeClrPth.Stroke = clrCrs;
