@@ -335,6 +335,8 @@ namespace ZenveDex
         //Функция создания и запуска меню в левом нижнем углу
         private void InitSpeedMenu(Canvas cnv)
         {
+            // The previous button and leave handler go first, so they don't pile up on each hover.
+            cnv.Children.Remove(ocm);
             ocm = new OpenOrCloseMenu();
             cnv.Children.Add(ocm);
             clr = new ColorIcn();
@@ -351,6 +353,7 @@ namespace ZenveDex
             ocm.mom.Children.Add(scn);
             ocm.openPth.MouseEnter += new System.Windows.Input.MouseEventHandler(OcmOnME);
             ocm.openPth.MouseLeftButtonDown += new MouseButtonEventHandler(CloseAllOnMD);
+            MouseLeave -= new System.Windows.Input.MouseEventHandler(OcmOnML);
             MouseLeave += new System.Windows.Input.MouseEventHandler(OcmOnML);
             clr.MouseDown += new MouseButtonEventHandler(ScinOnSetting);
             hlp.MouseDown += new MouseButtonEventHandler(HelpOnLoad);
@@ -589,9 +592,6 @@ namespace ZenveDex
                 bm.AlarmPresent();
                 bm.EvntA += new EventHandler<BaseMenu.NewEventArg>(PunctOnLoad);
                 bm.Show();
-                // The handler is attached twice, so PunctOnLoad runs twice per event from this
-                // menu.
-                bm.EvntA += new EventHandler<BaseMenu.NewEventArg>(PunctOnLoad);
                 isBaseMenu = true;
             }
         }
@@ -805,8 +805,8 @@ namespace ZenveDex
             }
             else if (e.gsA == 0)
             {
-                // Adds another move handler on each request, so BaseOnMove can run several times
-                // per move.
+                // The move handler is taken off first, so BaseOnMove runs once per move.
+                bm.LocationChanged -= new EventHandler(BaseOnMove);
                 bm.LocationChanged += new EventHandler(BaseOnMove);
                 LoadSettingScin();
             }
