@@ -23,6 +23,7 @@ namespace ScinLib {
     byte stopAk, stopRk, stopGk, stopBk;
     double scale = 1;
     DateTime dateTm;
+    DispatcherTimer dt;
     SettingSkinWindow ssw;
     Numb nb;
     ArrowOne ao;
@@ -33,11 +34,12 @@ namespace ScinLib {
      numb.RenderTransform = new ScaleTransform(0.8, 0.8);
      ao = new ArrowOne();
      arrowBase.Children.Add(ao);
-     DispatcherTimer dt = new DispatcherTimer();
+     dt = new DispatcherTimer();
      dt.Interval = TimeSpan.FromMilliseconds(500);
      dt.Tick += MechanicsOnArrow;
      dt.Start();
      this.Unloaded += ThisOnUnload;
+     this.Loaded += ThisOnLoad;
      // This constructor creates no styling panel, so it loads only the brush colours and never
      // LoadBarXMLsetting, which would dereference ssw.
      LoadStopXMLsetting();
@@ -53,11 +55,12 @@ namespace ScinLib {
      numb.RenderTransform = new ScaleTransform(0.8, 0.8);
      ao = new ArrowOne();
      arrowBase.Children.Add(ao);
-     DispatcherTimer dt = new DispatcherTimer();
+     dt = new DispatcherTimer();
      dt.Interval = TimeSpan.FromMilliseconds(500);
      dt.Tick += MechanicsOnArrow;
      dt.Start();
      this.Unloaded += ThisOnUnload;
+     this.Loaded += ThisOnLoad;
      // SettingScin must run before LoadBarXMLsetting because it creates ssw. Both loads then run a
      // second time here.
      SettingScin();
@@ -82,9 +85,9 @@ namespace ScinLib {
 //==========  Сохраняем настройки Цвета и Размера  ==========//
     private void SaveXMLsetting(){
       // The scale is stored as integer and fraction parts. For example, 1.2345 gives hScl 1 and
-      // lScl 2345. Digits past the fourth decimal are dropped.
+      // lScl 2345. The fraction is rounded to the fourth decimal.
       headerScale = (int) Math.Truncate(scale);
-      litleScale = (int) ((scale - headerScale) * 10000);
+      litleScale = (int) Math.Round((scale - headerScale) * 10000);
     XmlWriterSettings xws = new XmlWriterSettings();
               xws.Indent = true;
               xws.NewLineOnAttributes = true;
@@ -251,8 +254,12 @@ namespace ScinLib {
     }
     void ThisOnUnload(object sender, EventArgs e){
       // On unload the current look is saved. This works even without a styling panel, because it
-      // reads fields only.
+      // reads fields only. The hands' timer stops until the frame is loaded again.
+      dt.Stop();
       SaveXMLsetting();
+    }
+    void ThisOnLoad(object sender, EventArgs e){
+      dt.Start();
     }
   }
 }
