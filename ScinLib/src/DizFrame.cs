@@ -113,9 +113,7 @@ namespace ScinLib {
       try{  
       XPathDocument xpd =new XPathDocument("BrushesForScin.xml");
       XPathNavigator xpn = xpd.CreateNavigator();
-      XPathNodeIterator xpni = xpn.Select("/Brush/Stop/Scl");
-                // The path result from the line above is discarded here.
-                xpni = xpn.Select("/Brush/Stop/hScl");
+      XPathNodeIterator xpni = xpn.Select("/Brush/Stop/hScl");
                 while (xpni.MoveNext()) headerScale = xpni.Current.ValueAsInt;
             xpni = xpn.Select("/Brush/Stop/lScl");
                 while (xpni.MoveNext()) litleScale = xpni.Current.ValueAsInt;    
@@ -155,8 +153,7 @@ namespace ScinLib {
       try{  
       XPathDocument xpd =new XPathDocument("BrushesForScin.xml");
       XPathNavigator xpn = xpd.CreateNavigator();
-      XPathNodeIterator xpni = xpn.Select("/Brush/Stop/Scl");
-                xpni = xpn.Select("/Brush/Stop/hScl");
+      XPathNodeIterator xpni = xpn.Select("/Brush/Stop/hScl");
                 while (xpni.MoveNext()) headerScale = xpni.Current.ValueAsInt;
             xpni = xpn.Select("/Brush/Stop/lScl");
                 while (xpni.MoveNext()) litleScale = xpni.Current.ValueAsInt;

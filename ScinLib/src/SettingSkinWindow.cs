@@ -56,8 +56,7 @@ namespace ScinLib {
       // A missing or unreadable file throws here and falls through to the catch below.
       XPathDocument xpd =new XPathDocument("BrushesForScin.xml");
       XPathNavigator xpn = xpd.CreateNavigator();
-      XPathNodeIterator xpni = xpn.Select("/Brush/Stop/Scl");
-                xpni = xpn.Select("/Brush/Stop/hScl");
+      XPathNodeIterator xpni = xpn.Select("/Brush/Stop/hScl");
                 while (xpni.MoveNext()) headerScale = xpni.Current.ValueAsInt;
             xpni = xpn.Select("/Brush/Stop/lScl");
                 while (xpni.MoveNext()) litleScale = xpni.Current.ValueAsInt;    

@@ -622,7 +622,6 @@ namespace ZenveDex {
                 XPathDocument doc = new XPathDocument("AlarmSet.xml");
                 XPathNavigator nav = doc.CreateNavigator();
                 XPathNodeIterator it = nav.Select("/Alarm/Hor");
-                it = nav.Select("/Alarm/Hor");
                 while (it.MoveNext()) {
                     int hr; int hu;
                     // ValueAsInt throws on non-numeric text, which ends the whole read.

@@ -541,7 +541,6 @@ namespace ZenveDex
                 XPathDocument xdoc = new XPathDocument("Set.xml");
                 XPathNavigator xn = xdoc.CreateNavigator();
                 XPathNodeIterator xni = xn.Select("/Set/xi");
-                xni = xn.Select("/Set/xi");
                 while (xni.MoveNext())
                 {
                     x = xni.Current.ValueAsInt;
@@ -657,7 +656,6 @@ namespace ZenveDex
                     XPathDocument xdoc = new XPathDocument("AlarmSet.xml");
                     XPathNavigator xn = xdoc.CreateNavigator();
                     XPathNodeIterator xni = xn.Select("/Alarm/Hor");
-                    xni = xn.Select("/Alarm/Hor");
                     while (xni.MoveNext())
                     {
                         int h = xni.Current.ValueAsInt;
@@ -748,7 +746,6 @@ namespace ZenveDex
                 XPathDocument xdoc = new XPathDocument("AlarmSet.xml");
                 XPathNavigator xn = xdoc.CreateNavigator();
                 XPathNodeIterator xni = xn.Select("/Alarm/Hor");
-                xni = xn.Select("/Alarm/Hor");
                 while (xni.MoveNext())
                 {
                     int h = xni.Current.ValueAsInt;
