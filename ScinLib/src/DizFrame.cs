@@ -14,9 +14,9 @@ namespace ScinLib {
     DizFrame df;
     Window wnd;
     /// <summary>
-    /// cnt is 107, half of the 214 frame, and serves as the pivot for every hand rotation.
+    /// pivot is 107, half of the 214 frame, and is the centre of every hand rotation.
     /// </summary>
-    int cnt = 107, positionMuv = 16, litleScale, headerScale;
+    int pivot = 107, positionMove = 16, fractionScale, wholeScale;
     /// <summary>
     /// These hold the alpha and RGB of the ring tint, which are persisted as Ak/Rk/Gk/Bk.
     /// </summary>
@@ -80,14 +80,14 @@ namespace ScinLib {
       return centerPoint;
     }
     private int PositionMoved(){
-      return positionMuv;
+      return positionMove;
     }  
 //==========  Сохраняем настройки Цвета и Размера  ==========//
     private void SaveXMLsetting(){
       // The scale is stored as integer and fraction parts. For example, 1.2345 gives hScl 1 and
       // lScl 2345. The fraction is rounded to the fourth decimal.
-      headerScale = (int) Math.Truncate(scale);
-      litleScale = (int) Math.Round((scale - headerScale) * 10000);
+      wholeScale = (int) Math.Truncate(scale);
+      fractionScale = (int) Math.Round((scale - wholeScale) * 10000);
     XmlWriterSettings xws = new XmlWriterSettings();
               xws.Indent = true;
               xws.NewLineOnAttributes = true;
@@ -100,8 +100,8 @@ namespace ScinLib {
               XmlWrt.WriteElementString("Rk", stopRk.ToString());
               XmlWrt.WriteElementString("Gk", stopGk.ToString());
               XmlWrt.WriteElementString("Bk", stopBk.ToString());
-              XmlWrt.WriteElementString("hScl", headerScale.ToString());
-              XmlWrt.WriteElementString("lScl", litleScale.ToString());
+              XmlWrt.WriteElementString("hScl", wholeScale.ToString());
+              XmlWrt.WriteElementString("lScl", fractionScale.ToString());
               XmlWrt.WriteEndElement();
               XmlWrt.WriteEndElement();
               XmlWrt.WriteEndDocument();
@@ -114,9 +114,9 @@ namespace ScinLib {
       XPathDocument xpd =new XPathDocument("BrushesForScin.xml");
       XPathNavigator xpn = xpd.CreateNavigator();
       XPathNodeIterator xpni = xpn.Select("/Brush/Stop/hScl");
-                while (xpni.MoveNext()) headerScale = xpni.Current.ValueAsInt;
+                while (xpni.MoveNext()) wholeScale = xpni.Current.ValueAsInt;
             xpni = xpn.Select("/Brush/Stop/lScl");
-                while (xpni.MoveNext()) litleScale = xpni.Current.ValueAsInt;    
+                while (xpni.MoveNext()) fractionScale = xpni.Current.ValueAsInt;    
             xpni = xpn.Select("/Brush/Stop/Ak");
                 while (xpni.MoveNext()) stopAk = (byte)xpni.Current.ValueAsInt;    
             xpni = xpn.Select("/Brush/Stop/Rk");
@@ -135,7 +135,7 @@ namespace ScinLib {
         LoadStopXMLsetting();
         }
       // This rebuilds the scale from the two parts. Defaults 0 and 6000 give 0.6.
-      scale = headerScale + litleScale / 10000d;
+      scale = wholeScale + fractionScale / 10000d;
       xCnv.RenderTransform = new ScaleTransform(scale, scale);
       // Only the alpha of the face gradient follows the opacity setting, and its greys stay fixed.
       numberBrush.GradientStops[0].Color = Color.FromArgb(stopAk, 230,231,232);
@@ -154,12 +154,12 @@ namespace ScinLib {
       XPathDocument xpd =new XPathDocument("BrushesForScin.xml");
       XPathNavigator xpn = xpd.CreateNavigator();
       XPathNodeIterator xpni = xpn.Select("/Brush/Stop/hScl");
-                while (xpni.MoveNext()) headerScale = xpni.Current.ValueAsInt;
+                while (xpni.MoveNext()) wholeScale = xpni.Current.ValueAsInt;
             xpni = xpn.Select("/Brush/Stop/lScl");
-                while (xpni.MoveNext()) litleScale = xpni.Current.ValueAsInt;
+                while (xpni.MoveNext()) fractionScale = xpni.Current.ValueAsInt;
     // Setting the slider fires ColorOnSetting, so each assignment below applies the values loaded
     // so far. Scale takes effect first.
-    ssw.ScaleBar.Value = headerScale + litleScale / 10000d;   
+    ssw.ScaleBar.Value = wholeScale + fractionScale / 10000d;   
             xpni = xpn.Select("/Brush/Stop/Ak");
                 while (xpni.MoveNext()) ssw.OpacityBar.Value = (byte)xpni.Current.ValueAsInt;    
             xpni = xpn.Select("/Brush/Stop/Rk");
@@ -211,19 +211,16 @@ namespace ScinLib {
        Double hngl = dateTm.Hour * 30;
        Double mngl = dateTm.Minute * 6;
        Double sngl = dateTm.Second * 6;
-       Boolean bl = (dateTm.Minute >= 15) && (dateTm.Minute < 30);
        // The hour hand moves in quarter-hour steps of 7.5 degrees, not continuously. At 3:50 the
        // angle is 90 + 22.5 = 112.5.
-       if (bl) hngl = hngl + 7.5;   
-       bl = (dateTm.Minute >= 30) && (dateTm.Minute < 45);
-       if (bl) hngl = hngl + 15;   
-       bl = (dateTm.Minute >= 45);
-       if (bl) hngl = hngl + 22.5;
+       if ((dateTm.Minute >= 15) && (dateTm.Minute < 30)) hngl = hngl + 7.5;
+       if ((dateTm.Minute >= 30) && (dateTm.Minute < 45)) hngl = hngl + 15;
+       if (dateTm.Minute >= 45) hngl = hngl + 22.5;
        // Each tick builds new transforms. The 500 ms interval keeps the second hand from missing a
        // second.
-       ao.HourArrow.RenderTransform = new RotateTransform(hngl, cnt, cnt);
-       ao.MinuteArrow.RenderTransform = new RotateTransform(mngl, cnt, cnt);
-       ao.SecondArrow.RenderTransform = new RotateTransform(sngl, cnt, cnt);
+       ao.HourArrow.RenderTransform = new RotateTransform(hngl, pivot, pivot);
+       ao.MinuteArrow.RenderTransform = new RotateTransform(mngl, pivot, pivot);
+       ao.SecondArrow.RenderTransform = new RotateTransform(sngl, pivot, pivot);
     }
     /// <summary>
     /// The same handler serves all five sliders and reapplies every value, whichever slider
@@ -236,7 +233,7 @@ namespace ScinLib {
       stopBk = (byte) ssw.BlueBar.Value;
       scale = ssw.ScaleBar.Value;
       // The new scale is applied at once, but it is written to the file only on save or unload.
-      xCnv.RenderTransform = new ScaleTransform((double) ssw.ScaleBar.Value, (double) ssw.ScaleBar.Value);
+      xCnv.RenderTransform = new ScaleTransform(ssw.ScaleBar.Value, ssw.ScaleBar.Value);
       numberBrush.GradientStops[0].Color = Color.FromArgb((byte) ssw.OpacityBar.Value, 230,231,232);
       numberBrush.GradientStops[1].Color = Color.FromArgb((byte) ssw.OpacityBar.Value, 242,243,243);
       numberBrush.GradientStops[2].Color = Color.FromArgb((byte) ssw.OpacityBar.Value, 255,255,255);

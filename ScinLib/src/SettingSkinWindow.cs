@@ -15,7 +15,7 @@ namespace ScinLib {
     /// Filled from the hScl and lScl elements of the settings file. Nothing else shown reads them
     /// back.
     /// </summary>
-    int headerScale, litleScale;
+    int wholeScale, fractionScale;
     public SettingSkinWindow(){
       InitializeComponent();
       primBut.MouseEnter += PrimBtOnEnt;
@@ -57,9 +57,9 @@ namespace ScinLib {
       XPathDocument xpd =new XPathDocument("BrushesForScin.xml");
       XPathNavigator xpn = xpd.CreateNavigator();
       XPathNodeIterator xpni = xpn.Select("/Brush/Stop/hScl");
-                while (xpni.MoveNext()) headerScale = xpni.Current.ValueAsInt;
+                while (xpni.MoveNext()) wholeScale = xpni.Current.ValueAsInt;
             xpni = xpn.Select("/Brush/Stop/lScl");
-                while (xpni.MoveNext()) litleScale = xpni.Current.ValueAsInt;    
+                while (xpni.MoveNext()) fractionScale = xpni.Current.ValueAsInt;    
             xpni = xpn.Select("/Brush/Stop/Ak");
                 while (xpni.MoveNext()) OpacityBar.Value = (byte)xpni.Current.ValueAsInt;    
             xpni = xpn.Select("/Brush/Stop/Rk");
