@@ -20,10 +20,9 @@ using System.Windows.Markup;
           }
     /// <summary>
     /// Only ak2 and ak3 are used, for the face digits. Shadow digits receive the font but keep
-    /// their black foreground. The ak0/ak1 brush is never applied.
+    /// their black foreground. ak0 and ak1 are not used.
     /// </summary>
     public void TextColored(Color ak0, Color ak1, Color ak2, Color ak3, FontFamily ff){
-      LinearGradientBrush tb1lgb = new LinearGradientBrush(ak0, ak1, 90);
       LinearGradientBrush tb2lgb = new LinearGradientBrush(ak2, ak3, 90);
       tb3s.FontFamily = ff;
       tb6s.FontFamily = ff;
