@@ -30,12 +30,13 @@ namespace ZenveDex
         //Объекты скена часов
         private Canvas cnv;
         /// <summary>
-        /// Skin library loaded by name from r; the clock face comes from it through reflection.
+        /// Skin library loaded by name from scinAssemblyName; the clock face comes from it through
+        /// reflection.
         /// </summary>
-        private Assembly asR;
-        private Type DizFrame;
-        private DispatcherTimer systimer;
-        private DispatcherTimer systimer2;
+        private Assembly scinAssembly;
+        private Type dizFrameType;
+        private DispatcherTimer alarmTimer;
+        private DispatcherTimer restoreTimer;
         private object obj;
         private Uri alarmStrPth;
         private DateTime dt;
@@ -49,17 +50,17 @@ namespace ZenveDex
         private int alarmHor;
         private int alarmMin;
         /// <summary>
-        /// isBMT marks that the base menu was seen open, so the alarm settings are read again once
-        /// it closes.
+        /// wasBaseMenuOpen marks that the base menu was seen open, so the alarm settings are read
+        /// again once it closes.
         /// </summary>
-        private bool isOpenStyler, isOpenSpeed, isBaseMenu, isWd, isPlayer, isAlarm, isBMT;
+        private bool isOpenStyler, isOpenSpeed, isBaseMenu, isWd, isPlayer, isAlarm, wasBaseMenuOpen;
         //NotifyIcon для трея
         private System.Windows.Forms.NotifyIcon nfSi, nfArm;
 
         // сохраняем количество запусков программы
         int cntLimit = 0;
         // Имя сборки скина, признак легализации и лимит запусков
-        private string r = "ScinRLib";
+        private string scinAssemblyName = "ScinRLib";
         bool isLegal = true;
         /// <summary>
         /// Starting launch count, written only when lim.xml is created; the check in the
@@ -225,24 +226,24 @@ namespace ZenveDex
             Closed += new EventHandler(ThisOnExit);
             WindowState = WindowState.Normal;
             //Создаем два системных таймера
-            systimer = new DispatcherTimer();
+            alarmTimer = new DispatcherTimer();
             // One-second tick; the alarm check below fires on the first tick in the alarm minute.
-            systimer.Interval = new TimeSpan(0, 0, 1);
-            systimer.Tick += new EventHandler(SysTimerOnTick);
-            systimer.Start();
-            systimer2 = new DispatcherTimer();
+            alarmTimer.Interval = new TimeSpan(0, 0, 1);
+            alarmTimer.Tick += new EventHandler(AlarmTimerOnTick);
+            alarmTimer.Start();
+            restoreTimer = new DispatcherTimer();
             // Hourly tick, used only to re-show the window.
-            systimer2.Interval = new TimeSpan(1, 0, 0);
-            systimer2.Tick += new EventHandler(SysTimer2OnTick);
-            systimer2.Start();
+            restoreTimer.Interval = new TimeSpan(1, 0, 0);
+            restoreTimer.Tick += new EventHandler(RestoreTimerOnTick);
+            restoreTimer.Start();
             //Подгружаем сборку для отображения скина сборка размещена исполняемым файлом
-            asR = Assembly.Load(r);
+            scinAssembly = Assembly.Load(scinAssemblyName);
             // The library must expose a public type ScinLib.DizFrame with a parameterless
             // constructor and a CreateEx method returning a Canvas; otherwise cnv is null and the
             // next lines throw.
-            DizFrame = asR.GetType("ScinLib.DizFrame");
-            obj = Activator.CreateInstance(DizFrame);
-            MethodInfo mi = DizFrame.GetMethod("CreateEx");
+            dizFrameType = scinAssembly.GetType("ScinLib.DizFrame");
+            obj = Activator.CreateInstance(dizFrameType);
+            MethodInfo mi = dizFrameType.GetMethod("CreateEx");
             cnv = mi.Invoke(obj, null) as Canvas;
             //Создаем меню
             InitSpeedMenu(cnv);
@@ -276,7 +277,7 @@ namespace ZenveDex
                 if (s.Title == "BaseMenu")
                 {
                     isBaseMenu = true;
-                    isBMT = true;
+                    wasBaseMenuOpen = true;
                 }
         }
 
@@ -289,10 +290,10 @@ namespace ZenveDex
             if (!isOpenStyler)
             {
                 spl.Children.Clear();
-                asR = Assembly.Load(r);
-                DizFrame = asR.GetType("ScinLib.DizFrame");
-                obj = Activator.CreateInstance(DizFrame);
-                MethodInfo mi = DizFrame.GetMethod("CreateExW");
+                scinAssembly = Assembly.Load(scinAssemblyName);
+                dizFrameType = scinAssembly.GetType("ScinLib.DizFrame");
+                obj = Activator.CreateInstance(dizFrameType);
+                MethodInfo mi = dizFrameType.GetMethod("CreateExW");
                 // CreateExW with argument 1 gives the variant that can change skin settings,
                 // unlike the CreateEx used at startup.
                 cnv = mi.Invoke(obj, new object[] { 1 }) as Canvas;
@@ -359,7 +360,7 @@ namespace ZenveDex
             hlp.MouseDown += new MouseButtonEventHandler(HelpOnLoad);
             reg.MouseDown += new MouseButtonEventHandler(RegOnLoad);
             arm.MouseDown += new MouseButtonEventHandler(AlarmOnLoad);
-            scn.MouseDown += new MouseButtonEventHandler(ScinOnLoad);
+            scn.MouseDown += new MouseButtonEventHandler(AboutOnLoad);
         }
 
         //Функция масштабирования меню
@@ -623,7 +624,7 @@ namespace ZenveDex
             }
         }
 
-        private void ScinOnLoad(object sender, RoutedEventArgs e)
+        private void AboutOnLoad(object sender, RoutedEventArgs e)
         {
             OpenOrCloseBaseMenu();
             if (!isBaseMenu)
@@ -645,11 +646,11 @@ namespace ZenveDex
         }
 
         //Функция для обработки таймера отвечает за обработку будильника
-        private void SysTimerOnTick(object sender, EventArgs e)
+        private void AlarmTimerOnTick(object sender, EventArgs e)
         {
             OpenOrCloseBaseMenu();
             //Если будильник установлен то обрабатываем данные полученные в настройках будильника записываем вновь полученные данные в NotifyIcon
-            if (isBMT && !isBaseMenu)
+            if (wasBaseMenuOpen && !isBaseMenu)
             {
                 try
                 {
@@ -703,7 +704,7 @@ namespace ZenveDex
                 catch
                 { }
                 nfArm.Text = "Будильник установлен на: " + alarmHor + ":" + alarmMin;
-                isBMT = false;
+                wasBaseMenuOpen = false;
             }
             if (isAlarm)
             {
@@ -729,7 +730,7 @@ namespace ZenveDex
         }
 
         //Функция для обработки таймера отвечает за восстановления состояния окна в норму
-        private void SysTimer2OnTick(object sender, EventArgs e)
+        private void RestoreTimerOnTick(object sender, EventArgs e)
         {
             // Minimizing and then restoring once an hour brings the window back if it was
             // minimized.
