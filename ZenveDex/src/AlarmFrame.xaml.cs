@@ -6,8 +6,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Xml.XPath;
-using TD = System.Windows.Media.Media3D.TranslateTransform3D;
-using System.Windows.Media.Media3D;
 using System.Media;
 using Microsoft.Win32;
 using System.IO;
@@ -28,8 +26,8 @@ namespace ZenveDex {
         Indicator[] arind;
 
         System.Windows.Controls.Label lbvol;
-        string str;
-        double dbl;
+        string sndFile;
+        double lastVol;
         int num;
         int hor;
         int min;
@@ -77,7 +75,7 @@ namespace ZenveDex {
             // keyboard focus.
             clockBase.Focusable = true;
 
-            dlg.FileOk += new System.ComponentModel.CancelEventHandler(FIOOnDlg);
+            dlg.FileOk += new System.ComponentModel.CancelEventHandler(FileOkOnDlg);
 
             clockBase.MouseLeftButtonDown += new MouseButtonEventHandler(TakeMeOnIndicators);
             clockBase.KeyDown += new KeyEventHandler(KeyMeOnIndicators);
@@ -382,7 +380,7 @@ namespace ZenveDex {
         ///Function - Focus/Unfocus in value
         void FocUnFocInd(int b) {
             // Highlights only indicator b and thins the rest; a b outside 0 to 3 thins all four.
-            for (int i = 0; i <= 3; i++) {
+            for (int i = 0; i < arind.Length; i++) {
                 if (i == b) {
                     arind[i].gsStrokeInd = 0.6;
                     arind[i].Focus();
@@ -405,18 +403,18 @@ namespace ZenveDex {
             lbvol.Content = Math.Ceiling(val.Value * 10) / 10;
             mp.Volume = val.Value;
             //isUp
-            if (dbl < val.Value) {
+            if (lastVol < val.Value) {
                 isUpDown = true;
             }
             //isDown
-            else if (dbl > val.Value) {
+            else if (lastVol > val.Value) {
                 isUpDown = false;
             }
 
             DirectionVol(isUpDown);
             // Remembered so the next change can be compared against it for direction; it starts at
             // the loaded volume, or 0.
-            dbl = val.Value;
+            lastVol = val.Value;
         }
 
         ///Condition in din
@@ -437,19 +435,19 @@ namespace ZenveDex {
             
             }
 
-        ///Method OpenFileOnDialog()
-        private void FIOOnDlg(object sender, EventArgs e) {
-            // FileOk fires only when a file was accepted. str is also the value written to Pth on
+        ///Method FileOkOnDlg()
+        private void FileOkOnDlg(object sender, EventArgs e) {
+            // FileOk fires only when a file was accepted. sndFile is also the value written to Pth on
             // save.
-            str = dlg.FileName;
-            pathSound.Text = str;
+            sndFile = dlg.FileName;
+            pathSound.Text = sndFile;
             pathSound.Foreground = System.Windows.Media.Brushes.DimGray;
-            pthSnd = new Uri(str);
+            pthSnd = new Uri(sndFile);
         }
 
         ///Button call Method FileOpenOnDialog
         private void PathBtOnDown(object sender, EventArgs e) {
-            // Blocks until the dialog closes; the chosen file arrives through FIOOnDlg.
+            // Blocks until the dialog closes; the chosen file arrives through FileOkOnDlg.
             dlg.ShowDialog();
         }
 
@@ -607,7 +605,7 @@ namespace ZenveDex {
             xw.WriteElementString("Hor", Convert.ToString(hor));
             xw.WriteElementString("Min", Convert.ToString(min));
             xw.WriteElementString("Vol", Convert.ToString(vl));
-            xw.WriteElementString("Pth", str);
+            xw.WriteElementString("Pth", sndFile);
             xw.WriteEndElement();
             xw.WriteEndDocument();
             xw.Flush();
@@ -666,7 +664,7 @@ namespace ZenveDex {
                     // exist, which also updates the label, volume and rays.
                     val.Value = vo / 10.0;
                     // The next slider move is measured against the loaded volume.
-                    dbl = val.Value;
+                    lastVol = val.Value;
                     // Shows the stored tenth exactly, without the rounding ValOnChange applies.
                     lbvol.Content = val.Value;
                     mp.Volume = val.Value;
@@ -675,12 +673,12 @@ namespace ZenveDex {
                 it = nav.Select("/Alarm/Pth");
                 while (it.MoveNext()) {
                     // ToString on a navigator returns the node's text value.
-                    str = it.Current.ToString();
-                    pathSound.Text = str;
+                    sndFile = it.Current.ToString();
+                    pathSound.Text = sndFile;
                     pathSound.Foreground = System.Windows.Media.Brushes.DimGray;
                     // Uri needs an absolute path; an empty or relative one throws and ends the
                     // read.
-                    pthSnd = new Uri(str);
+                    pthSnd = new Uri(sndFile);
                 }
             }
             catch {
