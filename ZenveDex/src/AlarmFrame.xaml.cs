@@ -437,8 +437,8 @@ namespace ZenveDex {
 
         ///Method FileOkOnDlg()
         private void FileOkOnDlg(object sender, EventArgs e) {
-            // FileOk fires only when a file was accepted. sndFile is also the value written to Pth on
-            // save.
+            // FileOk fires only when a file was accepted. sndFile is also the value written to Pth
+            // on save.
             sndFile = dlg.FileName;
             pathSound.Text = sndFile;
             pathSound.Foreground = System.Windows.Media.Brushes.DimGray;
