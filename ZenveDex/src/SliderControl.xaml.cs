@@ -9,7 +9,7 @@ namespace ZenveDex
     public partial class SliderControl : UserControl
     {
         public event ValChangeHandler OnValChangedEvent;
-        public event ValueChangedEventHandler OnHorValDedEvent;
+        public event ValueChangedEventHandler OnSldValueChangedEvent;
 
         public SliderControl()
         {
@@ -26,13 +26,13 @@ namespace ZenveDex
         }
         private void Sld_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            if (OnHorValDedEvent != null)
+            if (OnSldValueChangedEvent != null)
             {
-                OnHorValDedEvent(this, e);
+                OnSldValueChangedEvent(this, e);
             }
         }
         //Функци обработки ивентов дочернего класса обработка корутировки значения слайдера
-        public void OnHorValDed(object sender, RoutedPropertyChangedEventArgs<double> e)
+        public void InfOnSldValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             inf.Text = sld.Value.ToString();    
         }
