@@ -473,8 +473,8 @@ namespace ZenveDex {
 
         private void PrimBtOnClick(object sender, EventArgs e) {
             // Two digit displays form one number: 1 and 7 give 17, and 4 and 5 give 45.
-            hor = (i1.gsb * 10) + (i2.gsb);
-            min = (i3.gsb * 10) + (i4.gsb);
+            hor = (i1.gsDigit * 10) + (i2.gsDigit);
+            min = (i3.gsDigit * 10) + (i4.gsDigit);
 
             isPrim = true;
 
@@ -495,7 +495,7 @@ namespace ZenveDex {
         ///Discharge of Indicators
         private void SbrosBtOnClick(object sender, EventArgs e) {
             foreach (Indicator i in arind) {
-                i.gsb = 0;
+                i.gsDigit = 0;
                 i.gsClrIndFill = System.Windows.Media.Brushes.Transparent;
             }
             // -1 marks "no alarm". ReadSettingAlarm clears all four indicators when it reads it.
@@ -509,7 +509,7 @@ namespace ZenveDex {
             // A click restarts entry at the first digit and clears what was typed.
             b = 0;
             foreach (Indicator i in arind) {
-                i.gsb = 0;
+                i.gsDigit = 0;
                 i.gsClrIndFill = System.Windows.Media.Brushes.Transparent;
             }
             FireInd();
@@ -527,13 +527,13 @@ namespace ZenveDex {
                 // Hour tens may be 0, 1 or 2. Other keys leave b unchanged, so the same position
                 // waits for another key.
                 if (num < 2) {
-                    i1.gsb = num;
+                    i1.gsDigit = num;
                     b++;
                     isBigger2 = false;
                 }
                 else if (num == 2) {
                     isBigger2 = true;
-                    i1.gsb = num;
+                    i1.gsDigit = num;
                     b++;
                 }
                 else if (num > 3 || num < 0) {
@@ -543,16 +543,16 @@ namespace ZenveDex {
             else if (b == 1) {
                 i2.Focus();
                 if (isBigger2 == false) {
-                    i2.gsb = num;
+                    i2.gsDigit = num;
                 }
                 else if (isBigger2 == true) {
                     if (num < 4) {
-                        i2.gsb = num;
+                        i2.gsDigit = num;
                     }
                     else if (num == 4) {
                         i1.gsClrIndFill = System.Windows.Media.Brushes.Transparent;
-                        i1.gsb = 0;
-                        i2.gsb = 0;
+                        i1.gsDigit = 0;
+                        i2.gsDigit = 0;
                     }
                     else if (num > 4 || num < 0) {
                         // Returns before b advances, so the hour units position is retried.
@@ -566,7 +566,7 @@ namespace ZenveDex {
                 // Minute tens must be 0 to 5. A larger digit is ignored and the same position
                 // waits.
                 if (num < 6) {
-                    i3.gsb = num;
+                    i3.gsDigit = num;
                 }
                 else if (num > 5) {
                     return;
@@ -576,12 +576,12 @@ namespace ZenveDex {
             else if (b == 3) {
                 i4.Focus();
                 // Minute units take any digit, 0 to 9.
-                i4.gsb = num;
+                i4.gsDigit = num;
                 b++;
             }
             else if (b > 3) {
                 foreach (Indicator i in arind) {
-                    i.gsb = 0;
+                    i.gsDigit = 0;
                     i.gsClrIndFill = System.Windows.Media.Brushes.Transparent;
                 }
                 b = 0;
@@ -626,7 +626,7 @@ namespace ZenveDex {
                     int ho = it.Current.ValueAsInt;
                     if (ho == -1) {
                         foreach (Indicator i in arind) {
-                            i.gsb = 0;
+                            i.gsDigit = 0;
                             i.gsClrIndFill = System.Windows.Media.Brushes.Transparent;
                         }
                     }
@@ -634,8 +634,8 @@ namespace ZenveDex {
                         // Splits into digits: 17 gives 1 and 7.
                         hr = ho / 10;
                         hu = ho - (hr * 10);
-                        i1.gsb = hr;
-                        i2.gsb = hu;
+                        i1.gsDigit = hr;
+                        i2.gsDigit = hu;
                     }
                 }
                 it = nav.Select("/Alarm/Min");
@@ -645,15 +645,15 @@ namespace ZenveDex {
                     // -1 for minutes clears all four indicators, including the hour just loaded.
                     if (mi == -1) {
                         foreach (Indicator i in arind) {
-                            i.gsb = 0;
+                            i.gsDigit = 0;
                             i.gsClrIndFill = System.Windows.Media.Brushes.Transparent;
                         }
                     }
                     else {
                         mr = mi / 10;
                         mu = mi - (mr * 10);
-                        i3.gsb = mr;
-                        i4.gsb = mu;
+                        i3.gsDigit = mr;
+                        i4.gsDigit = mu;
                     }
                 }
 

@@ -15,12 +15,12 @@ namespace ZenveDex
             this.Focusable =true;
         }
 
-        int b = 0;
+        int digit = 0;
 
         /// <summary>
         /// Segments are only ever filled here, never cleared, so the parameter is ignored and the
-        /// digit comes from b. Unlit segments must be reset (for example through gsClrIndFill)
-        /// before a new digit is drawn, or the old segments stay lit.
+        /// digit comes from the field. Unlit segments must be reset (for example through
+        /// gsClrIndFill) before a new digit is drawn, or the old segments stay lit.
         /// </summary>
         public void Visualisation(int i)
         {
@@ -28,7 +28,7 @@ namespace ZenveDex
             br = new SolidColorBrush(Colors.Tomato);
 
             // Digits outside 0 to 9 match no branch and leave the segments as they were.
-            if (b == 0)
+            if (digit == 0)
             {
                 // Zero lights six segments, all except i6.
                 i1.Fill = br;
@@ -39,14 +39,14 @@ namespace ZenveDex
                 i7.Fill = br;
             }
 
-            else if (b == 1)
+            else if (digit == 1)
             {
                 // One lights only i1 and i2, so those two make up a single vertical side.
                 i1.Fill = br;
                 i2.Fill = br;
             }
 
-            else if (b == 2)
+            else if (digit == 2)
             {
                 i1.Fill = br;
                 i3.Fill = br;
@@ -55,7 +55,7 @@ namespace ZenveDex
                 i7.Fill = br;
             }
 
-            else if (b == 3)
+            else if (digit == 3)
             {
                 i1.Fill = br;
                 i2.Fill = br;
@@ -64,7 +64,7 @@ namespace ZenveDex
                 i7.Fill = br;
             }
 
-            else if (b == 4)
+            else if (digit == 4)
             {
                 i1.Fill = br;
                 i2.Fill = br;
@@ -72,7 +72,7 @@ namespace ZenveDex
                 i6.Fill = br;
             }
 
-            else if (b == 5)
+            else if (digit == 5)
             {
                 i2.Fill = br;
                 i3.Fill = br;
@@ -81,7 +81,7 @@ namespace ZenveDex
                 i7.Fill = br;
             }
 
-            else if (b == 6)
+            else if (digit == 6)
             {
                 i2.Fill = br;
                 i3.Fill = br;
@@ -91,14 +91,14 @@ namespace ZenveDex
                 i7.Fill = br;
             }
 
-            else if (b == 7)
+            else if (digit == 7)
             {
                 i1.Fill = br;
                 i2.Fill = br;
                 i3.Fill = br;
             }
 
-            else if (b == 8)
+            else if (digit == 8)
             {
                 // Eight lights all seven segments.
                 i1.Fill = br;
@@ -110,7 +110,7 @@ namespace ZenveDex
                 i7.Fill = br;
             }
 
-            else if (b == 9)
+            else if (digit == 9)
             {
                 i1.Fill = br;
                 i2.Fill = br;
@@ -178,11 +178,11 @@ namespace ZenveDex
                 i7.StrokeThickness = value;
             }
         }
-        public int gsb
+        public int gsDigit
         {
-            get { return b; }
-            // Stores the digit first and then draws it, so Visualisation reads the new value of b.
-            set { Visualisation(b = value); }
+            get { return digit; }
+            // Stores the digit first and then draws it, so Visualisation reads the new value.
+            set { Visualisation(digit = value); }
         }
     }
 }
